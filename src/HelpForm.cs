@@ -475,7 +475,7 @@ namespace Vision.Forms
 							UltraGridColumn oColums = oBand.Columns[Convert.ToInt32(sPares[0].ToString())];
 
 							// Show image
-							oColums.Style = ColumnStyle.EditButton;
+							oColums.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.EditButton;
 							oColums.CellButtonAppearance.Image = resources.GetObject("Language.png");
 							oColums.Tag = sPares[1].ToString() + "|" + sPares[2].ToString();
 						}
