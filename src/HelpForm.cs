@@ -120,6 +120,7 @@ namespace Vision.Forms
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "HelpForm";
 			this.Load += new System.EventHandler(this.HelpForm_Load);
+			this.Layout += new System.Windows.Forms.LayoutEventHandler(this.HelpForm_Layout);
 			((System.ComponentModel.ISupportInitialize)(this.pboxHelp)).EndInit();
 			this.ResumeLayout(false);
 

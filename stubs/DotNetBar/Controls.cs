@@ -68,6 +68,50 @@ namespace DevComponents.DotNetBar
 			}
 		}
 
+		bool m_bHot;
+		bool m_bDown;
+
+		protected override void OnMouseEnter(EventArgs e)
+		{
+			m_bHot = true;
+			base.OnMouseEnter(e);
+		}
+
+		protected override void OnMouseLeave(EventArgs e)
+		{
+			m_bHot = false;
+			base.OnMouseLeave(e);
+		}
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			m_bDown = true;
+			base.OnMouseDown(e);
+		}
+
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			m_bDown = false;
+			base.OnMouseUp(e);
+		}
+
+		// The face and its text are painted here: Mono draws no text on a button lower than its font
+		// needs, and the library's dialogs scale their buttons to about 20 px.
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			Color oBack = m_bDown ? FlatAppearance.MouseDownBackColor : m_bHot ? FlatAppearance.MouseOverBackColor : Color.Empty;
+			Color oBorder = Focused ? SystemColors.Highlight : FlatAppearance.BorderColor;
+			e.Graphics.Clear(oBack.IsEmpty ? BackColor : oBack);
+			ControlPaint.DrawBorder(e.Graphics, ClientRectangle, oBorder.IsEmpty ? SystemColors.ControlDark : oBorder, ButtonBorderStyle.Solid);
+			using (StringFormat oFormat = new StringFormat(StringFormatFlags.NoClip | StringFormatFlags.NoWrap))
+			using (SolidBrush oBrush = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText))
+			{
+				oFormat.Alignment = oFormat.LineAlignment = StringAlignment.Center;
+				oFormat.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.Show;
+				e.Graphics.DrawString(Text, Font, oBrush, ClientRectangle, oFormat);
+			}
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && m_oToolTip != null)

@@ -148,6 +148,7 @@ namespace Infragistics.Win.UltraWinTabControl
 		// Shows the pages of Tabs, in order, and no others.
 		internal void Sync()
 		{
+			TabPage before = base.SelectedTab;
 			TabPage[] want = Tabs.Where(t => t.TabPage != null).Select(t => (TabPage)t.TabPage).ToArray();
 			foreach (TabPage p in TabPages.Cast<TabPage>().Where(p => !want.Contains(p)).ToArray())
 			{
@@ -160,6 +161,13 @@ namespace Infragistics.Win.UltraWinTabControl
 					TabPages.Remove(want[i]);
 					TabPages.Insert(i, want[i]);
 				}
+			}
+			// Mono does not show the page that becomes selected when the selected one goes: select it anew.
+			if (before != null && !TabPages.Contains(before) && SelectedIndex >= 0)
+			{
+				int index = SelectedIndex;
+				SelectedIndex = -1;
+				SelectedIndex = index;
 			}
 		}
 

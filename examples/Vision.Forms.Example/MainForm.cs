@@ -1,0 +1,73 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+
+namespace Vision.Forms.Example
+{
+	/// <summary>
+	/// The example's main window: a HelpForm with one button per job of the library.
+	/// </summary>
+	public partial class MainForm : HelpForm
+	{
+		private FlowLayoutPanel pnlJobs = new FlowLayoutPanel();
+		private Label lblResult = new Label();
+
+		public MainForm()
+		{
+			this.Text = "Vision.Forms example";
+			this.ClientSize = new Size(560, 420);
+			this.StartPosition = FormStartPosition.CenterScreen;
+			this.pnlJobs.Dock = DockStyle.Fill;
+			this.pnlJobs.Padding = new Padding(8);
+			this.lblResult.Dock = DockStyle.Bottom;
+			this.lblResult.Height = 60;
+			this.lblResult.Padding = new Padding(32, 0, 8, 0);
+			this.Controls.Add(this.pnlJobs);
+			this.Controls.Add(this.lblResult);
+
+			this.AddJob("Message box", "Asks Yes, No or Cancel with a help icon, and shows the answer", this.ShowMessageBox);
+			this.AddJob("Forms in a container", "Opens two small forms as tabs of one container window", this.ShowFormsInContainer);
+		}
+
+		private void AddJob(string sText, string sDescription, EventHandler dClick)
+		{
+			ButtonX oButton = new ButtonX();
+			oButton.Text = sText;
+			oButton.AccessibleDescription = sDescription;
+			oButton.Size = new Size(170, 40);
+			oButton.Click += dClick;
+			this.pnlJobs.Controls.Add(oButton);
+		}
+
+		private void ShowResult(string sText)
+		{
+			this.lblResult.Text = sText;
+		}
+
+		private void ShowMessageBox(object sender, EventArgs e)
+		{
+			DialogResult eResult = MessageBoxVision.Show(this, "Save the changes before closing?", "Message box",
+				MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2, "Vision.Forms.MessageBoxVision");
+			this.ShowResult("The message box returned " + eResult);
+		}
+
+		private void ShowFormsInContainer(object sender, EventArgs e)
+		{
+			for (int i = 1; i <= 2; i++)
+			{
+				HelpForm oForm = new HelpForm();
+				oForm.Text = "Form " + i;
+				Label oLabel = new Label();
+				oLabel.Text = "The form with id " + i + " in a tab. Right-click the tab for its menu.";
+				oLabel.AutoSize = true;
+				oLabel.Location = new Point(20, 20);
+				oForm.Controls.Add(oLabel);
+				int iId = i;
+				oForm.ShowInContainer("Example container", iId.ToString(),
+					delegate { this.ShowResult("Saved form " + iId); },
+					delegate { this.ShowResult("Closed form " + iId); });
+			}
+		}
+	}
+}
