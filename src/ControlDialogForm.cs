@@ -27,8 +27,8 @@ namespace Vision.Forms
 			InitializeComponent();
 
 			// Runs after InitializeComponent, which creates and styles panButtons; copying its
-			// resolved background colour makes panBackground match the button bar.
-			panBackground.BackColor = panButtons.Style.BackColor1.Color;
+			// resolved background colour makes panMain match the button bar.
+			panMain.BackColor = panButtons.Style.BackColor1.Color;
 		}
 
 		#region Fields

@@ -28,6 +28,8 @@ namespace Vision.Forms.Example
 
 			this.AddJob("Message box", "Asks Yes, No or Cancel with a help icon, and shows the answer", this.ShowMessageBox);
 			this.AddJob("Forms in a container", "Opens two small forms as tabs of one container window", this.ShowFormsInContainer);
+			this.AddJob("Constant in a dialog", "Edits a text or number constant in a dialog with OK, Cancel and a Clear button", this.EditConstant);
+			this.AddJob("Translation buttons", "Opens a form whose text box and grid column have buttons that open the translations form", this.ShowTranslationButtons);
 		}
 
 		private void AddJob(string sText, string sDescription, EventHandler dClick)
