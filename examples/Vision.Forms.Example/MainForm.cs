@@ -15,11 +15,14 @@ namespace Vision.Forms.Example
 
 		public MainForm()
 		{
+			this.Name = "MainForm";
 			this.Text = "Vision.Forms example";
 			this.ClientSize = new Size(560, 420);
 			this.StartPosition = FormStartPosition.CenterScreen;
+			this.pnlJobs.Name = "pnlJobs";
 			this.pnlJobs.Dock = DockStyle.Fill;
 			this.pnlJobs.Padding = new Padding(8);
+			this.lblResult.Name = "lblResult";
 			this.lblResult.Dock = DockStyle.Bottom;
 			this.lblResult.Height = 60;
 			this.lblResult.Padding = new Padding(32, 0, 8, 0);
@@ -28,11 +31,15 @@ namespace Vision.Forms.Example
 
 			this.AddJob("Message box", "Asks Yes, No or Cancel with a help icon, and shows the answer", this.ShowMessageBox);
 			this.AddJob("Forms in a container", "Opens two small forms as tabs of one container window", this.ShowFormsInContainer);
+			this.AddJob("Help-ID editor", "Edits the help ids of this window's controls in the help map the example ships", this.ShowHelpEditor);
+			this.AddJob("Validated fields", "Opens a small form whose fields are checked as you type, and shows the summary of what is wrong", this.ShowValidatedFields);
+			this.AddJob("Styled grid", "Shows a grid in the colours of the current Office 2007 scheme", this.ShowStyledGrid);
 		}
 
 		private void AddJob(string sText, string sDescription, EventHandler dClick)
 		{
 			ButtonX oButton = new ButtonX();
+			oButton.Name = "btn" + System.Text.RegularExpressions.Regex.Replace(sText, @"\W", "");
 			oButton.Text = sText;
 			oButton.AccessibleDescription = sDescription;
 			oButton.Size = new Size(170, 40);

@@ -1,8 +1,9 @@
 // Stand-in for Infragistics.Win.Misc (commercial control suite, not available here):
-// UltraLabel on Label, UltraButton on Button, UltraExpandableGroupBox (header that collapses/expands) with its panel.
+// UltraLabel on Label, UltraButton on Button (painting the gradient its appearance asks for), UltraExpandableGroupBox (header that collapses/expands) with its panel.
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.Misc
@@ -49,6 +50,24 @@ namespace Infragistics.Win.Misc
 		}
 
 		public Appearance Appearance { get => m.G(); set => m.S(value); }
+
+		// A vertical gradient runs from BackColor to Appearance.BackColor2 inside a border in Appearance.BorderColor.
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			Appearance a = Appearance;
+			if (a.BackGradientStyle != GradientStyle.Vertical || a.BackColor2.IsEmpty)
+			{
+				base.OnPaint(e);
+				return;
+			}
+			Rectangle r = ClientRectangle;
+			using (LinearGradientBrush b = new LinearGradientBrush(r, BackColor, a.BackColor2, LinearGradientMode.Vertical))
+			{
+				e.Graphics.FillRectangle(b, r);
+			}
+			ControlPaint.DrawBorder(e.Graphics, r, a.BorderColor.IsEmpty ? SystemColors.ControlDark : a.BorderColor, ButtonBorderStyle.Solid);
+			TextRenderer.DrawText(e.Graphics, Text, Font, r, Enabled ? ForeColor : SystemColors.GrayText);
+		}
 	}
 
 	public class UltraExpandableGroupBoxPanel : Panel

@@ -46,7 +46,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public UpdateMode UpdateMode { get; set; }
 		public event CellEventHandler ClickCellButton;
 
-		// A DataSet without DataMember shows its first table.
+		// A DataSet without DataMember shows its first table (set after the source: Mono's DataSource setter clears DataMember).
 		public new object DataSource
 		{
 			get => base.DataSource;
@@ -54,8 +54,8 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				DataSet ds = value as DataSet;
 				base.DataSource = null;
-				DataMember = ds != null && ds.Tables.Count > 0 ? ds.Tables[0].TableName : "";
 				base.DataSource = value;
+				DataMember = ds != null && ds.Tables.Count > 0 ? ds.Tables[0].TableName : "";
 			}
 		}
 
