@@ -28,6 +28,8 @@ namespace Vision.Forms.Example
 
 			this.AddJob("Message box", "Asks Yes, No or Cancel with a help icon, and shows the answer", this.ShowMessageBox);
 			this.AddJob("Forms in a container", "Opens two small forms as tabs of one container window", this.ShowFormsInContainer);
+			this.AddJob("Progress over the window", "Copies files in the background with a progress panel over this window, then shows the result", this.RunCenteredProgress);
+			this.AddJob("Progress dialog", "The same copy with its progress in a modal dialog", this.RunModalProgress);
 		}
 
 		private void AddJob(string sText, string sDescription, EventHandler dClick)

@@ -16,6 +16,13 @@ namespace DevComponents.DotNetBar
 			get { return Text; }
 			set { Text = value; }
 		}
+
+		// Radius of each rounded corner. The only caller sets 0, square corners, which is what this
+		// stand-in's form always has.
+		public int TopLeftCornerSize { get; set; }
+		public int TopRightCornerSize { get; set; }
+		public int BottomLeftCornerSize { get; set; }
+		public int BottomRightCornerSize { get; set; }
 	}
 
 	public static class RibbonPredefinedColorSchemes
