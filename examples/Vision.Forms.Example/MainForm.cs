@@ -36,6 +36,8 @@ namespace Vision.Forms.Example
 			this.AddJob("Help-ID editor", "Edits the help ids of this window's controls in the help map the example ships", this.ShowHelpEditor);
 			this.AddJob("Validated fields", "Opens a small form whose fields are checked as you type, and shows the summary of what is wrong", this.ShowValidatedFields);
 			this.AddJob("Styled grid", "Shows a grid in the colours of the current Office 2007 scheme", this.ShowStyledGrid);
+			this.AddJob("Progress over the window", "Copies files in the background with a progress panel over this window, then shows the result", this.RunCenteredProgress);
+			this.AddJob("Progress dialog", "The same copy with its progress in a modal dialog", this.RunModalProgress);
 		}
 
 		private void AddJob(string sText, string sDescription, EventHandler dClick)
