@@ -28,6 +28,8 @@ namespace Vision.Forms.Example
 
 			this.AddJob("Message box", "Asks Yes, No or Cancel with a help icon, and shows the answer", this.ShowMessageBox);
 			this.AddJob("Forms in a container", "Opens two small forms as tabs of one container window", this.ShowFormsInContainer);
+			this.AddJob("Sequential wizard", "Three pages: a welcome, a required name with More Info, a city; shows what the pages shared", this.ShowSequentialWizard);
+			this.AddAdvancedPanel();
 		}
 
 		private void AddJob(string sText, string sDescription, EventHandler dClick)

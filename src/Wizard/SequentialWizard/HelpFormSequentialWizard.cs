@@ -19,11 +19,6 @@ namespace Vision.Forms.Wizard.SequentialWizard
         protected CtrlDialogPanel pnlDialogMoreInfo;
         protected Button btnFormCancel;
         protected PictureBox pboxHelp;
-        /// <summary>
-        /// Set while the ESC confirmation is pending so FormClosing can cancel the close that the
-        /// Cancel-role button would otherwise trigger.
-        /// </summary>
-        private bool bESCPressed = false;
 
         /// <summary>
         /// Gets the Steps container
@@ -190,7 +185,6 @@ namespace Vision.Forms.Wizard.SequentialWizard
             // 
             // btnFormCancel
             // 
-            this.btnFormCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnFormCancel.Location = new System.Drawing.Point(0, 0);
             this.btnFormCancel.Name = "btnFormCancel";
             this.btnFormCancel.Size = new System.Drawing.Size(1, 1);
@@ -230,6 +224,10 @@ namespace Vision.Forms.Wizard.SequentialWizard
             this.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("$this.BackgroundImage")));
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.CancelButton = this.btnFormCancel;
+            // CancelButton gives the button the Cancel result, which closes a modal form before
+            // the button's Click asks (Mono raises FormClosing as the result is set); without it
+            // ESC only asks, and the wizard's own Cancel closes the form.
+            this.btnFormCancel.DialogResult = System.Windows.Forms.DialogResult.None;
             this.ClientSize = new System.Drawing.Size(692, 447);
             this.Controls.Add(this.pboxHelp);
             this.Controls.Add(this.ctrlWizard);
@@ -240,7 +238,6 @@ namespace Vision.Forms.Wizard.SequentialWizard
             this.MinimizeBox = false;
             this.Name = "HelpFormWizard";
             this.Load += new System.EventHandler(this.HelpFormWizard_Load);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.HelpFormWizard_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.pboxHelp)).EndInit();
             this.ResumeLayout(false);
 
@@ -259,17 +256,13 @@ namespace Vision.Forms.Wizard.SequentialWizard
         }
 
         /// <summary>
-        /// Runs when ESC is pressed, since this hidden 1x1 button is the form's CancelButton; the
-        /// flag stays true unless the user confirms, so the close is cancelled on "No".
+        /// Runs when ESC is pressed, since this hidden 1x1 button is the form's CancelButton; on
+        /// "No" the wizard stays open.
         /// </summary>
         private void btnFormCancel_Click(object sender, EventArgs e)
         {
-            this.bESCPressed = true;
             if (DialogResult.Yes == MessageBoxVision.Show(CResources.GetResourceString("HelpFrmWizard_MsgEsc", "Are you sure? All the input data will be lost"), CResources.GetResourceString("HelpFrmWizard_TitleEsc", "Do you want to exit from this wizard?"), MessageBoxButtons.YesNo))
             {
-                // Cleared before cancelling the wizard so a close raised by that cancel is not
-                // blocked.
-                this.bESCPressed = false;
                 ctrlWizard.BtnCancel_Click(sender, e);
             }
         }
@@ -347,15 +340,6 @@ namespace Vision.Forms.Wizard.SequentialWizard
             if (null != ctrlWizard && null != ctrlWizard.PanelMoreInfo)
                 this.MoreInfo.Visible = ((ctrlWizard.PanelMoreInfo.Controls.Count > 0)
                     || (ctrlWizard.PanelMoreInfo.Text != string.Empty));
-        }
-
-        /// <summary>
-        /// Cancels one close only, then resets so later close requests go through.
-        /// </summary>
-        private void HelpFormWizard_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            e.Cancel = bESCPressed;
-            bESCPressed = false;
         }
 
         /// <summary>
