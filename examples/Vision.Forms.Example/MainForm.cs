@@ -38,6 +38,8 @@ namespace Vision.Forms.Example
 			this.AddJob("Styled grid", "Shows a grid in the colours of the current Office 2007 scheme", this.ShowStyledGrid);
 			this.AddJob("Progress over the window", "Copies files in the background with a progress panel over this window, then shows the result", this.RunCenteredProgress);
 			this.AddJob("Progress dialog", "The same copy with its progress in a modal dialog", this.RunModalProgress);
+			this.AddJob("Sequential wizard", "Three pages: a welcome, a required name with More Info, a city; shows what the pages shared", this.ShowSequentialWizard);
+			this.AddAdvancedPanel();
 		}
 
 		private void AddJob(string sText, string sDescription, EventHandler dClick)
