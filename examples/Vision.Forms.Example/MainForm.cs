@@ -28,6 +28,7 @@ namespace Vision.Forms.Example
 
 			this.AddJob("Message box", "Asks Yes, No or Cancel with a help icon, and shows the answer", this.ShowMessageBox);
 			this.AddJob("Forms in a container", "Opens two small forms as tabs of one container window", this.ShowFormsInContainer);
+			this.AddJob("Wizard", "Runs a two-page order wizard with a finish viewer and a summary page", this.ShowWizard);
 		}
 
 		private void AddJob(string sText, string sDescription, EventHandler dClick)

@@ -1,11 +1,8 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using PrireNor.Commons.Collections;
-using PrireNor.Commons.Utilities;
-using Vision.Forms.Utilities;
 using Vision.Forms.Wizard.Controller;
 using Vision.Forms.Wizard.View;
-using Vision.Util.ExtensionMethod;
 
 namespace Vision.Forms.Controls
 {

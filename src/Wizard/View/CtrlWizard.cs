@@ -8,7 +8,6 @@ using Vision.Settings;
 using DevComponents.DotNetBar.Rendering;
 using Infragistics.Win.UltraWinEditors;
 using Vision.Forms.Controls;
-using Vision.Forms.Renderer;
 using DevComponents.DotNetBar;
 
 namespace Vision.Forms.Wizard.View
@@ -156,7 +155,9 @@ namespace Vision.Forms.Wizard.View
                     {
                         DialogResult res = MessageBoxVision.Show(this, FinalMessage, "Final",
                                                                   MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                        if (res == DialogResult.Yes)
+                        // A "No" leaves the wizard open on the same page.
+                        result = res == DialogResult.Yes;
+                        if (result)
                         {
                             ExecuteFinish();
                         }
@@ -232,7 +233,8 @@ namespace Vision.Forms.Wizard.View
 
         /// <summary>
         /// Every close of the host form passes here, including the title-bar button and the Cancel
-        /// and Close buttons. While Cancel is disabled the form can only close through CloseWizard.
+        /// button. While Cancel is disabled the form can only close through CloseWizard, which
+        /// Finish and the Close button use.
         /// </summary>
         private void ParentForm_Closing(object sender, CancelEventArgs e)
         {
@@ -305,7 +307,7 @@ namespace Vision.Forms.Wizard.View
                     }
                     else
                     {
-                        this.FindForm().Close();
+                        CloseWizard();
                     }
                 }
             }
@@ -319,7 +321,7 @@ namespace Vision.Forms.Wizard.View
                 }
                 else
                 {
-                    this.FindForm().Close();
+                    CloseWizard();
                 }
             }
         }

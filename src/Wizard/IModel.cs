@@ -1,0 +1,9 @@
+namespace Vision.Forms.Wizard
+{
+	/// <summary>
+	/// Marks the model that a wizard's steps and pages fill in.
+	/// </summary>
+	public interface IModel
+	{
+	}
+}
