@@ -40,6 +40,7 @@ namespace Vision.Forms.Example
 			this.AddJob("Progress dialog", "The same copy with its progress in a modal dialog", this.RunModalProgress);
 			this.AddJob("Sequential wizard", "Three pages: a welcome, a required name with More Info, a city; shows what the pages shared", this.ShowSequentialWizard);
 			this.AddAdvancedPanel();
+			this.AddJob("Wizard", "Runs a two-page order wizard with a finish viewer and a summary page", this.ShowWizard);
 		}
 
 		private void AddJob(string sText, string sDescription, EventHandler dClick)
