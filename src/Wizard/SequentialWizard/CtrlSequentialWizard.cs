@@ -316,7 +316,7 @@ namespace Vision.Forms.Wizard.SequentialWizard
             this.uiBackgroundImage = new Infragistics.Win.UltraWinEditors.UltraPictureBox();
             this.uiPnlButtons = new CTransparentPanel();
             this.uiPnlButtonsInternal = new CTransparentPanel();
-            this.uiButtonsLimitator = new GroupBox();
+            this.uiButtonsLimitator = new CTransparentGroupBox();
             this.uiBtnBack = new ButtonX();
             this.uiBtnNext = new ButtonX();
             this.uiBtnFinish = new ButtonX();
@@ -408,7 +408,7 @@ namespace Vision.Forms.Wizard.SequentialWizard
         private Infragistics.Win.UltraWinEditors.UltraPictureBox uiBackgroundImage;
         private CTransparentPanel uiPnlButtons;
         private CTransparentPanel uiPnlButtonsInternal;
-        private GroupBox uiButtonsLimitator;
+        private CTransparentGroupBox uiButtonsLimitator;
         private ButtonX uiBtnBack;
         private ButtonX uiBtnNext;
         private ButtonX uiBtnFinish;
