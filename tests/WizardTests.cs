@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Vision.Forms.Controls;
@@ -217,6 +218,35 @@ namespace Vision.Forms.Tests
 			Controller oController = new Controller();
 			HelpFormWizard oForm = Open(oController);
 			Btn(oForm, "Cancel").PerformClick();
+			Assert.Equal(new[] { "page cancel", "controller cancel" }, oController.Log);
+			Assert.True(oForm.IsDisposed);
+			Assert.Equal(DialogResult.Cancel, oForm.DialogResult);
+		}
+
+		[Fact]
+		public void CancelWithItsQuestionAsksOnceAndYesClosesWithCancel()
+		{
+			Controller oController = new Controller();
+			HelpFormWizard oForm = Open(oController);
+			oForm.WizardControl.ShowCancelMessage = true;
+			oForm.WizardControl.CancelMessage = "Leave the wizard?";
+			// Answers every question Yes, so that a second one cannot hang the test.
+			int iAsked = 0;
+			System.Windows.Forms.Timer oTimer = new System.Windows.Forms.Timer();
+			oTimer.Interval = 50;
+			oTimer.Tick += delegate
+			{
+				Form oBox = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "FrmMessageBox");
+				if (oBox != null)
+				{
+					iAsked++;
+					Btn(oBox, "&Yes").PerformClick();
+				}
+			};
+			oTimer.Start();
+			Btn(oForm, "Cancel").PerformClick();
+			oTimer.Dispose();
+			Assert.Equal(1, iAsked);
 			Assert.Equal(new[] { "page cancel", "controller cancel" }, oController.Log);
 			Assert.True(oForm.IsDisposed);
 			Assert.Equal(DialogResult.Cancel, oForm.DialogResult);

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Threading;
 using BizAgi.Commons.ProgressStatus;
 using Vision.Forms.ProgressStatus;
@@ -31,24 +32,32 @@ namespace Vision.Forms.Example
 		}
 
 		/// <summary>
-		/// The work: runs on a background thread and reports into oStatus, on the board log too if asked.
+		/// The work: runs on a background thread, copies the files of the example's own folder into a new
+		/// folder under the system temp folder and reports each into oStatus, on the board log too if asked.
 		/// </summary>
 		private static int CopyFiles(bool bBoardLog, IProgressStatus oStatus)
 		{
-			int iFiles = 6;
-			oStatus.MaximumValue = iFiles;
+			string[] aFiles = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory);
+			string sTarget = Path.Combine(Path.GetTempPath(), "Vision.Forms.Example." + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(sTarget);
+			oStatus.MaximumValue = aFiles.Length;
 			oStatus.CurrentMessage = "Copying the example files";
 			oStatus.IsBoardLogActive = bBoardLog;
 			oStatus.IsInitialized = true;
+			oStatus.AddBoardLogDetail("Into " + sTarget);
 			int iBytes = 0;
-			for (int i = 1; i <= iFiles; i++)
+			for (int i = 0; i < aFiles.Length; i++)
 			{
-				oStatus.CurrentSubMessage = "File " + i + " of " + iFiles;
+				string sName = Path.GetFileName(aFiles[i]);
+				string sCopy = Path.Combine(sTarget, sName);
 				Thread.Sleep(600);
-				iBytes += i * 1024;
-				oStatus.CurrentValue = i;
-				oStatus.AddBoardLogResume("Copied file" + i + ".txt");
-				oStatus.AddBoardLogDetail("file" + i + ".txt: " + (i * 1024) + " bytes, " + iBytes + " in all");
+				File.Copy(aFiles[i], sCopy);
+				int iSize = (int)new FileInfo(sCopy).Length;
+				iBytes += iSize;
+				oStatus.CurrentSubMessage = "File " + (i + 1) + " of " + aFiles.Length + ": " + sName + ", " + iSize + " bytes";
+				oStatus.CurrentValue = i + 1;
+				oStatus.AddBoardLogResume("Copied " + sName);
+				oStatus.AddBoardLogDetail(sName + ": " + iSize + " bytes, " + iBytes + " in all");
 			}
 			return iBytes;
 		}

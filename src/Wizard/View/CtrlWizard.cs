@@ -216,9 +216,9 @@ namespace Vision.Forms.Wizard.View
 
         /// <summary>
         /// The Closing handler is detached first so a successful finish is not vetoed by a disabled
-        /// Cancel and does not ask the cancel question.
+        /// Cancel, and neither a finish nor a confirmed Cancel asks the cancel question again.
         /// </summary>
-        private void CloseWizard()
+        private void CloseWizard(DialogResult result = DialogResult.OK)
         {
             Form frm = this.FindForm();
 
@@ -226,15 +226,15 @@ namespace Vision.Forms.Wizard.View
             {
                 frm.Closing -= new System.ComponentModel.CancelEventHandler(ParentForm_Closing);
 
-                frm.DialogResult = DialogResult.OK;
+                frm.DialogResult = result;
                 frm.Close();
             }
         }
 
         /// <summary>
-        /// Every close of the host form passes here, including the title-bar button and the Cancel
-        /// button. While Cancel is disabled the form can only close through CloseWizard, which
-        /// Finish and the Close button use.
+        /// Every close of the host form passes here, including the title-bar button, except those
+        /// through CloseWizard, which Finish, the Close button and an enabled Cancel button use.
+        /// While Cancel is disabled the form can only close through CloseWizard.
         /// </summary>
         private void ParentForm_Closing(object sender, CancelEventArgs e)
         {
@@ -258,8 +258,8 @@ namespace Vision.Forms.Wizard.View
         }
 
         /// <summary>
-        /// Page cleanup runs before controller cleanup. The control must be inside a form, since
-        /// FindForm is used without a null check.
+        /// Page cleanup runs before controller cleanup. The form closes with Cancel only while
+        /// Cancel is enabled, as its Closing handler allows, without asking again.
         /// </summary>
         public void BtnCancel_Click(object sender, EventArgs e)
         {
@@ -274,8 +274,8 @@ namespace Vision.Forms.Wizard.View
 
                     _controller.OnCancel();
 
-                    this.FindForm().DialogResult = DialogResult.Cancel;
-                    this.FindForm().Close();
+                    if (EnabledCancel)
+                        CloseWizard(DialogResult.Cancel);
                 }
             }
             else
@@ -285,8 +285,8 @@ namespace Vision.Forms.Wizard.View
 
                 _controller.OnCancel();
 
-                this.FindForm().DialogResult = DialogResult.Cancel;
-                this.FindForm().Close();
+                if (EnabledCancel)
+                    CloseWizard(DialogResult.Cancel);
             }
         }
 
