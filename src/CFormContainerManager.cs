@@ -105,10 +105,16 @@ namespace Vision.Forms
 
          /// <summary>
          /// Creates a host window for a new key, and replaces a window that was disposed when its
-         /// last tab closed. A null key makes the Hashtable throw.
+         /// last tab closed. A null key makes the Hashtable throw. Called from another thread, it
+         /// runs on the UI thread of the first open form, so the Hashtable is used there alone and
+         /// a new window gets its handle there, which Show then marshals to.
          /// </summary>
          private static FrmFormContainer GetContainerFromKey(string sContainerKey)
          {
+             System.Windows.Forms.Form oUiForm = System.Windows.Forms.Application.OpenForms.Count > 0
+                 ? System.Windows.Forms.Application.OpenForms[0] : null;
+             if (oUiForm != null && oUiForm.InvokeRequired)
+                 return (FrmFormContainer)oUiForm.Invoke(new Func<string, FrmFormContainer>(GetContainerFromKey), sContainerKey);
 
              FrmFormContainer oContainer;
              if (Containers.ContainsKey(sContainerKey))
@@ -127,6 +133,8 @@ namespace Vision.Forms
                  oContainer.Text = sContainerKey;
                  Containers.Add(sContainerKey, oContainer);
              }
+             // Reading Handle creates the window on this thread.
+             IntPtr hWindow = oContainer.Handle;
              return oContainer;
 
          }

@@ -292,8 +292,8 @@ namespace Vision.Forms
 
 		/// <summary>
 		/// base.OnClosing raises Closing before validation, so subscribers cannot see or undo this
-		/// veto. Only an OK close is checked. A failed ValidateControl keeps the dialog open, while
-		/// Cancel and other results close without any check.
+		/// veto. Only an OK close is checked. A failed ValidateControl keeps the dialog open and
+		/// forgets an auxiliary click, while Cancel and other results close without any check.
 		/// </summary>
 		protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
 		{
@@ -301,6 +301,7 @@ namespace Vision.Forms
 			if (DialogResult == DialogResult.OK && _dialogControl != null  && !_dialogControl.ValidateControl())
 			{	//Cancela el cierre del control dialogo
 				e.Cancel = true;
+				_isAuxiliaryClosed = false;
 			}
 		}
 

@@ -153,7 +153,7 @@ namespace Vision.Forms
 
             /// <summary>
             /// Places the form so its title bar sits above the tab page's visible area and only the
-            /// client area shows. Each call also subscribes oForm_Closed once more.
+            /// client area shows. Each call also subscribes oForm_Closed, once for each form.
             /// </summary>
             private void RePaintForm(HelpForm oForm)
         {
@@ -182,6 +182,7 @@ namespace Vision.Forms
             }
 
             // Registro del evento form_closed para el formulario que sea
+            oForm.Closed -= new System.EventHandler(this.oForm_Closed);
             oForm.Closed += new System.EventHandler(this.oForm_Closed);
         }
 

@@ -564,9 +564,8 @@ namespace Vision.Forms
 			// until the next line.
 			this.Height = PnlButtons.Height + iHeight + 50 ; //Offset
 
-			// Any height above 450 jumps to m_iMaxHeight (580), not to 450. A computed 460
-			// therefore becomes 580.
-			this.Height = this.Height > 450 ? m_iMaxHeight : this.Height;
+			// Any height above m_iMaxHeight (580) is capped there; a computed 460 is kept.
+			this.Height = this.Height > m_iMaxHeight ? m_iMaxHeight : this.Height;
 
 			// The designer sets no border, and the fixed dialog border is applied only after
 			// sizing. The caption set in the constructor becomes visible from this point.

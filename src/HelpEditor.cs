@@ -586,8 +586,9 @@ namespace Vision.Forms
           // Verifica que exista en el XML el control
           XmlNode nodo = SearchXmlForControl(strName);
 
-          // Si no exite lo agrega como no encontrado
-          if (nodo == null) 
+          // Si no exite lo agrega como no encontrado; a name already listed (unnamed controls
+          // under one parent share it) gets no second row
+          if (nodo == null && prvDsForm.Tables[CONTROLS].Rows.Find(strName) == null) 
           {
             row = prvDsForm.Tables[CONTROLS].NewRow();
 

@@ -540,6 +540,7 @@ namespace Vision.Forms
 		{
 			msgBox = new FrmMessageBox (null,Vision.Util.String.CResources.GetResourceString("MsgNoExist","The object has not been created in database, first create the object to locate"),"Error",MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1,MessageBoxOptions.DefaultDesktopOnly,String.Empty);
 			msgBox.ShowDialog();	
+			msgBox.Dispose();
 		}
 
 		protected virtual void pboxHelp_Click(object sender, System.EventArgs e)

@@ -70,6 +70,7 @@ namespace Vision.Forms
             else
                 eResult = frmMsgBox.ShowDialog();
 
+            frmMsgBox.Dispose();
             return eResult;
         }
 

@@ -79,7 +79,8 @@ namespace Vision.Forms
 					// if it does not find a problem with the control's value
 					if (sError != String.Empty)
 					{
-						sl.Add(ctrl.TabIndex, sError);  
+						// Ordered by TabIndex; the count keeps controls with the same TabIndex apart.
+						sl.Add((long)ctrl.TabIndex * htProvidedProperties.Count + sl.Count, sError);  
 					}
 				}
 				ArrayList sArr = new ArrayList();
@@ -393,7 +394,7 @@ namespace Vision.Forms
             // ------ Check to see if value follows format 
             if (oProp.ValRegularExpression.Length > 0)
             {
-                if (!System.Text.RegularExpressions.Regex.IsMatch(sVal, "^" + oProp.ValRegularExpression + "$"))
+                if (!System.Text.RegularExpressions.Regex.IsMatch(sVal, "^(?:" + oProp.ValRegularExpression + ")$"))
                 {
                     sMess = CResources.GetResourceStringFromAssembly("TextBoxValidatorNoFormat", "Vision.Forms.Resources.TxtRsrc", System.Reflection.Assembly.GetExecutingAssembly(), true);
                     return string.Format(sMess, sCtrl); 

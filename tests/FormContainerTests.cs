@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTabControl;
 using Xunit;
@@ -77,6 +78,22 @@ namespace Vision.Forms.Tests
 			NewForm("Invoice").ShowInContainer("Close rule", "1");
 			Assert.NotSame(oContainer, Container("Close rule"));
 			Container("Close rule").Close();
+		}
+
+		[Fact]
+		public void AWindowShownFromAWorkerThreadIsMadeAndShownOnTheUiThread()
+		{
+			using (Form oMain = new Form())
+			{
+				oMain.Show();
+				Thread oWorker = new Thread(() => CFormContainerManager2.Show("From a worker"));
+				oWorker.Start();
+				Assert.True(UiTest.WaitFor(() => !oWorker.IsAlive));
+				Form oContainer = Container("From a worker");
+				Assert.False(oContainer.InvokeRequired);
+				Assert.True(oContainer.Visible);
+				oContainer.Close();
+			}
 		}
 
 		[Fact]

@@ -15,10 +15,10 @@ namespace Vision.Forms.Tests
 			"<Other HelpId=\"600\"><Form><Controls><Name>lstItems</Name><HelpId>601</HelpId></Controls></Form></Other></Vision.Forms></Modules>";
 
 		/// <summary>
-		/// Shows the editor on a form "Orders" (a text box, and a button in a panel) over the help map
-		/// sXml, runs dAct on it and closes it; returns the map file as it is then.
+		/// Shows the editor on a form "Orders" (a text box, and a button and aoInPanel in a panel) over
+		/// the help map sXml, runs dAct on it and closes it; returns the map file as it is then.
 		/// </summary>
-		private static string WithEditor(string sXml, Action<Form> dAct)
+		private static string WithEditor(string sXml, Action<Form> dAct, params Control[] aoInPanel)
 		{
 			string sPath = Path.GetTempFileName();
 			File.WriteAllText(sPath, sXml);
@@ -28,6 +28,7 @@ namespace Vision.Forms.Tests
 				oForm.Controls.Add(new TextBox { Name = "txtCustomer" });
 				Panel pnlBottom = new Panel { Name = "pnlBottom" };
 				pnlBottom.Controls.Add(new Button { Name = "btnSave", Text = "Save" });
+				pnlBottom.Controls.AddRange(aoInPanel);
 				oForm.Controls.Add(pnlBottom);
 				UiTest.WhenShown(f => f is HelpEditor, f =>
 				{
@@ -72,6 +73,14 @@ namespace Vision.Forms.Tests
 			Assert.Contains("<Controls><Name>txtCustomer</Name><HelpId>777</HelpId>", sSaved.Replace("\r", "").Replace("\n", "").Replace(" ", ""));
 			Assert.Contains("<Name>pnlBottom_btnSave</Name>", sSaved);
 			Assert.Equal(sSaved.Trim(), sXmlTab.Trim());
+		}
+
+		[Fact]
+		public void UnnamedControlsUnderOneParentShareOneRow()
+		{
+			string sShown = null;
+			WithEditor(Map, f => sShown = Rows(f), new TextBox(), new TextBox());
+			Assert.Equal("txtCustomer=501 pnlBottom_btnOld=-502 pboxHelp=0 pnlBottom_btnSave=0 pnlBottom_=0", sShown);
 		}
 
 		[Theory]

@@ -49,6 +49,7 @@ namespace Vision.Forms.Tests
 		{
 			public List<string> Log = new List<string>();
 			public Page[] Pages = { new Page("One"), new Page("Two"), new Page("Three") };
+			public bool RefuseFinish;
 
 			public Wizard()
 			{
@@ -63,6 +64,7 @@ namespace Vision.Forms.Tests
 			protected override void OnNext() { this.Log.Add("Next"); }
 			protected override void OnBack() { this.Log.Add("Back"); }
 			protected override void OnFinish() { this.Log.Add("Finish"); }
+			protected override void OnValidateFinish(CancelEventArgs e) { e.Cancel = this.RefuseFinish; }
 			protected override void OnPageChanged(PageChangeEventArgs e) { this.Log.Add(e.CurrentPage.Title); }
 
 			public void Click(string sText)
@@ -154,12 +156,15 @@ namespace Vision.Forms.Tests
 			}
 		}
 
-		[Fact]
-		public void FinishRefusedByThePageKeepsTheWizardOpen()
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void FinishRefusedByThePageOrTheFormKeepsTheWizardOpen(bool bPage)
 		{
 			using (Wizard oWizard = Shown())
 			{
-				oWizard.Pages[0].RefuseFinish = true;
+				oWizard.Pages[0].RefuseFinish = bPage;
+				oWizard.RefuseFinish = !bPage;
 				oWizard.Click("Finish");
 				Assert.True(oWizard.Visible);
 				Assert.DoesNotContain("Finish", oWizard.Log);
@@ -226,6 +231,8 @@ namespace Vision.Forms.Tests
 				oErrors.AlertMode = eMode;
 				oErrors.SetError(oText, "Required");
 				Assert.Equal("Required", oErrors.GetError(oText));
+				oErrors.SetError(oText, "");
+				Assert.Equal("", oErrors.GetError(oText));
 			}
 		}
 

@@ -42,6 +42,20 @@ namespace Vision.Forms.Tests
 			}
 		}
 
+		[Fact]
+		public void TheSummaryListsFieldsOfOtherContainersWithTheSameTabIndex()
+		{
+			TextBoxValidator oValidator = new TextBoxValidator();
+			TextBox txtFirst = new TextBox { Name = "txtFirst", TabIndex = 1 };
+			TextBox txtSecond = new TextBox { Name = "txtSecond", TabIndex = 1 };
+			TextBox txtLast = new TextBox { Name = "txtLast", TabIndex = 2 };
+			foreach (TextBox txtField in new[] { txtLast, txtSecond, txtFirst })
+				oValidator.SetValRequired(txtField, true);
+			string[] asLines = oValidator.ValidationSummary.Split('\n');
+			Assert.Equal(3, asLines.Length);
+			Assert.Equal(" - txtLast is required.", asLines[2]);
+		}
+
 		private static string Message(DataTypeConstants eType, string sValue, bool bRequired = false, string sRegex = "", string sMin = "", string sMax = "")
 		{
 			CultureInfo oCulture = Thread.CurrentThread.CurrentCulture;
@@ -98,6 +112,7 @@ namespace Vision.Forms.Tests
 		[InlineData(" ", true, "", "", "", "Field is required.")]
 		[InlineData("1234", true, "[0-9]{3}", "", "", "Field is not in the right format.")]
 		[InlineData("123", true, "[0-9]{3}", "", "", "")]
+		[InlineData("1234", true, "[0-9]{3}|x", "", "", "Field is not in the right format.")]
 		[InlineData("9", false, "", "10", "", "Field must not be less than 10.")]
 		[InlineData("10", false, "", "10", "100", "")]
 		[InlineData("100", false, "", "10", "100", "")]

@@ -299,12 +299,24 @@ namespace Vision.Forms.Tests
 			oForm.Close();
 		}
 
+		[Fact]
+		public void TheMoreInfoPanelsControlsCanBeUsed()
+		{
+			TextBox txtNote = new TextBox(), txtSequentialNote = new TextBox();
+			new CtrlWizardPage().PanelMoreInfo.Controls.Add(txtNote);
+			new Vision.Forms.Wizard.SequentialWizard.CtrlSequentialWizardPage().PanelMoreInfo.Controls.Add(txtSequentialNote);
+			Assert.True(txtNote.Enabled);
+			Assert.True(txtSequentialNote.Enabled);
+		}
+
 		[Theory]
-		[InlineData(true)]
-		[InlineData(false)]
-		public void TheFinishViewerShowsTheWorksProgressThenOffersCloseAndTheSummary(bool bSummary)
+		[InlineData(true, false)]
+		[InlineData(true, true)]
+		[InlineData(false, false)]
+		public void TheFinishViewerShowsTheWorksProgressThenOffersCloseAndTheSummary(bool bSummary, bool bSummaryFirst)
 		{
 			Controller oController = new Controller();
+			oController.UseSummaryPage = bSummaryFirst;
 			oController.UseFinishViewer = true;
 			oController.UseSummaryPage = bSummary;
 			ManualResetEvent oGo = new ManualResetEvent(false);
@@ -345,6 +357,7 @@ namespace Vision.Forms.Tests
 		{
 			Controller oController = new Controller();
 			oController.UseSummaryPage = true;
+			oController.UseFinishViewer = false;
 			oController.GoToFirst = bGoToFirst;
 			int iRun = 0;
 			oController.Work = delegate

@@ -92,6 +92,7 @@ namespace Vision.Forms.Controls
 					}
 				}
 			}
+			errorProvider.SetError(txtConstant, string.Empty);
 			return true;
 		}
 		#endregion

@@ -34,7 +34,15 @@ namespace Vision.Forms.Controls
         public PanelEx ContentsPanel
         {
             get { return pnlContents; }
-            set { pnlContents = value; }
+            set
+            {
+                // The new panel takes the old one's place and anchoring in pnlMain.
+                value.Bounds = pnlContents.Bounds;
+                value.Anchor = pnlContents.Anchor;
+                pnlMain.Controls.Remove(pnlContents);
+                pnlMain.Controls.Add(value);
+                pnlContents = value;
+            }
         }
 
         /// <summary>

@@ -49,9 +49,9 @@ namespace Vision.Forms.Controls
         /// <param name="Value"></param>
         public new void SetError(Control control, string Value)
         {
-            // Null or empty Value is ignored, so this cannot clear an existing error. Because this
-            // hides rather than overrides SetError, calls made through an ErrorProvider reference
-            // go straight to the base method.
+            // Null or empty Value clears the control's error. Because this hides rather than
+            // overrides SetError, calls made through an ErrorProvider reference go straight to the
+            // base method.
             if (Value!= null && Value!= string.Empty)
             switch(m_eAlertMode)
             {
@@ -62,6 +62,8 @@ namespace Vision.Forms.Controls
                     base.SetError(control, Value);
                     break;
             }
+            else
+                base.SetError(control, Value);
         }
 
         #endregion

@@ -17,8 +17,8 @@ namespace Vision.Forms.DefaultBrowser
             // throws if the key or value does not exist.
             string keyPath = "http\\shell\\open\\command";
             string browserPath;
-            RegistryKey key = Registry.ClassesRoot.OpenSubKey(keyPath, false);
-            browserPath = StringToPath((string)key.GetValue(null, null));
+            using (RegistryKey key = Registry.ClassesRoot.OpenSubKey(keyPath, false))
+                browserPath = StringToPath((string)key.GetValue(null, null));
             return browserPath;
         }
 

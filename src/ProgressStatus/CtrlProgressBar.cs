@@ -186,8 +186,7 @@ namespace Vision.Forms.ProgressStatus
                 // to front in turn, so it sits above the cover when it is added to the owner form.
                 _transparentControl.BringToFront();
 
-                // Keeps the panel centred as the owner resizes. Each call to Run adds another
-                // subscription.
+                // Keeps the panel centred as the owner resizes, until Stop.
                 OwnerForm.Resize += new EventHandler(CtrlProgressBar_Resize);
 
                 if (ControlToFit == null)
@@ -225,8 +224,9 @@ namespace Vision.Forms.ProgressStatus
                 // being detached.
                 this.Hide();
                 tmrTimer.Enabled = false;
+                OwnerForm.Resize -= new EventHandler(CtrlProgressBar_Resize);
 
-                if (!_isFormClosed && OwnerForm.Controls.IndexOfKey("CtrlTransparentControl") > 0)
+                if (!_isFormClosed && OwnerForm.Controls.IndexOfKey("CtrlTransparentControl") >= 0)
                 {
                     OwnerForm.Controls.Remove(OwnerForm.Controls["CtrlTransparentControl"]);
                 }

@@ -319,6 +319,10 @@ namespace Vision.Forms.ProgressStatus
                     _progressView.InitializeViewForExecution();
                 }
 
+                // Attached again, since the previous run's completion detached it.
+                _progressObserver.Unsubscribe();
+                _progressObserver.Subscribe(_progressModel);
+
                 //Start the background operation
                 _backgroundWorker.RunWorkerAsync(_progressModel);
 

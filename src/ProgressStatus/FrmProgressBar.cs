@@ -61,9 +61,9 @@ namespace Vision.Forms.ProgressStatus
 			// Sets form title.
 			this.Text = "Progress Status";
 
-			// Adapt size to fit ProgressView control.
-			this.CenterToParent();
+			// Adapt size to fit ProgressView control, then centre at that size.
 			this.ConfigureSize();
+			this.CenterToParent();
 			
 			// The bar starts on Load, once the dialog is shown, because ShowDialog does not return
 			// until execution ends.

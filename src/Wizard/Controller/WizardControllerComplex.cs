@@ -104,9 +104,12 @@ namespace Vision.Forms.Wizard.Controller
                 {
                     if (_finishManager == null)
                         _finishManager = new WizardFinishManager(new CtrlProgressShower());
+                    else if (_finishManager.CtrlProgressShower == null)
+                        _finishManager.CtrlProgressShower = new CtrlProgressShower();
                 }
                 else
-                    _finishManager = null;
+                    if (!_useSummaryPage)
+                        _finishManager = null;
 
                 _useFinishViewer = value;
             }

@@ -41,6 +41,7 @@ namespace Vision.Forms.Wizard.Controller
         public CtrlProgressShower CtrlProgressShower
         {
             get { return m_oProgress; }
+            set { m_oProgress = value; }
         }
 
         public CtrlResultSummaryPage CtrlSummaryPage

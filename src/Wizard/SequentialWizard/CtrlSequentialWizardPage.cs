@@ -393,7 +393,7 @@ namespace Vision.Forms.Wizard.SequentialWizard
             this.tpMoreInfo.Controls.Add(this.pnlMoreInfo);
             this.tpMoreInfo.Location = new System.Drawing.Point(-10000, -10000);
             this.tpMoreInfo.Name = "tpMoreInfo";
-            this.tpMoreInfo.Enabled= false;
+            this.tpMoreInfo.Enabled= true;
             this.tpMoreInfo.Size = new System.Drawing.Size(631, 493);
             // 
             // pnlMoreInfo

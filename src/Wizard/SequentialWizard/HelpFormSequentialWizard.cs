@@ -303,7 +303,7 @@ namespace Vision.Forms.Wizard.SequentialWizard
 
         private void ctrlWizard_ValidateFinish(object sender, CancelEventArgs e)
         {
-            this.OnValidateFinish();
+            this.OnValidateFinish(e);
         }
 
         private void ctrlWizard_Finish(object sender, EventArgs e)
@@ -346,7 +346,7 @@ namespace Vision.Forms.Wizard.SequentialWizard
         /// Hooks for derived forms; the base versions do nothing.
         /// </summary>
         protected virtual void OnBack(){}
-        protected virtual void OnValidateFinish() { 
+        protected virtual void OnValidateFinish(CancelEventArgs e) { 
         }
         protected virtual void OnFinish(){}
         protected virtual void OnNext() { }

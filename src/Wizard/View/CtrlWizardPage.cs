@@ -440,7 +440,7 @@ namespace Vision.Forms.Wizard.View
             this.tpMoreInfo.Controls.Add(this.pnlMoreInfo);
             this.tpMoreInfo.Location = new Point(-10000, -10000);
             this.tpMoreInfo.Name = "tpMoreInfo";
-            this.tpMoreInfo.Enabled = false;
+            this.tpMoreInfo.Enabled = true;
             this.tpMoreInfo.Size = new Size(631, 493);
             // 
             // pnlMoreInfo
