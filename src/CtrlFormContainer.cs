@@ -21,7 +21,7 @@ namespace Vision.Forms
 		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.Container components = null;
-		private CContextMenu m_oGridContextMenu;
+		private CContextMenu m_oTabContextMenu;
         /// <summary>
         /// Defaults to true, so closing the last tab closes the window that holds this control.
         /// </summary>
@@ -193,13 +193,13 @@ namespace Vision.Forms
         private void CreateContextMenu()
         {
             // The menu is built only once; repeated Load calls reuse the same buttons.
-            if (m_oGridContextMenu==null)
+            if (m_oTabContextMenu==null)
             {
-                m_oGridContextMenu = new CContextMenu();
-                m_oGridContextMenu.AddButtonCommand("CK_Save",Vision.Util.String.CResources.GetResourceString("CK_Save", "Save"), new EventHandler(this.MenuItemSave_Click));
-                m_oGridContextMenu.AddButtonCommand("CK_Close", Vision.Util.String.CResources.GetResourceString("CK_Close","Close"), new EventHandler(this.MenuItemClose_Click));
-                m_oGridContextMenu.AddButtonCommand("CK_CloseAll", Vision.Util.String.CResources.GetResourceString("CK_CloseAll","Close all"), new EventHandler(this.MenuItemCloseAll_Click));
-                m_oGridContextMenu.AddButtonCommand("CK_CloseAllButThis",Vision.Util.String.CResources.GetResourceString("CK_CloseAllButThis","Close all but this"),new EventHandler(this.MenuItemCloseAllButThis_Click));
+                m_oTabContextMenu = new CContextMenu();
+                m_oTabContextMenu.AddButtonCommand("CK_Save",Vision.Util.String.CResources.GetResourceString("CK_Save", "Save"), new EventHandler(this.MenuItemSave_Click));
+                m_oTabContextMenu.AddButtonCommand("CK_Close", Vision.Util.String.CResources.GetResourceString("CK_Close","Close"), new EventHandler(this.MenuItemClose_Click));
+                m_oTabContextMenu.AddButtonCommand("CK_CloseAll", Vision.Util.String.CResources.GetResourceString("CK_CloseAll","Close all"), new EventHandler(this.MenuItemCloseAll_Click));
+                m_oTabContextMenu.AddButtonCommand("CK_CloseAllButThis",Vision.Util.String.CResources.GetResourceString("CK_CloseAllButThis","Close all but this"),new EventHandler(this.MenuItemCloseAllButThis_Click));
             }           
         }
         /// <summary>
@@ -280,15 +280,15 @@ namespace Vision.Forms
         {
 
             // Nothing happens before the menu exists (before Load) or when there is no tab.
-            if (m_oGridContextMenu != null && CtrlTabForms.SelectedTab != null)
+            if (m_oTabContextMenu != null && CtrlTabForms.SelectedTab != null)
             {
                 CEventTab oEvents = (CEventTab)CtrlTabForms.SelectedTab.Tag;
 
                 // Save is enabled only for tabs that were registered with a save callback.
                 if (oEvents.m_dSave == null)
-                    m_oGridContextMenu.DisableButtonCommand("CK_Save");
+                    m_oTabContextMenu.DisableButtonCommand("CK_Save");
                 else
-                    m_oGridContextMenu.EnableButtonCommand("CK_Save");
+                    m_oTabContextMenu.EnableButtonCommand("CK_Save");
             }
         }
         /// <summary>
@@ -332,9 +332,9 @@ namespace Vision.Forms
                     CtrlTabForms.SelectedTab = oTabCandidate;
                     // The menu is attached only while the popup is showing, so a right-click
                     // anywhere off a tab shows nothing.
-                    m_oGridContextMenu.SetContextMenuToControl(CtrlTabForms);
-                    m_oGridContextMenu.ShowPopup(this.FindForm());
-                    m_oGridContextMenu.RemoveContextMenuToControl(CtrlTabForms);
+                    m_oTabContextMenu.SetContextMenuToControl(CtrlTabForms);
+                    m_oTabContextMenu.ShowPopup(this.FindForm());
+                    m_oTabContextMenu.RemoveContextMenuToControl(CtrlTabForms);
                 }
 
             }

@@ -28,7 +28,7 @@ namespace Vision.Forms.Tests
 
 		private static bool SaveEnabled(Form oContainer)
 		{
-			object oMenu = UiTest.Field(UiTest.Field(oContainer, "CtrlTabContainer"), "m_oGridContextMenu");
+			object oMenu = UiTest.Field(UiTest.Field(oContainer, "CtrlTabContainer"), "m_oTabContextMenu");
 			return ((ContextMenuStrip)UiTest.Field(oMenu, "m_oMenu")).Items["CK_Save"].Enabled;
 		}
 

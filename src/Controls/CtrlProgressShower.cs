@@ -562,11 +562,11 @@ namespace Vision.Forms.Controls
         {
             if (!m_bCurrentIsMarqueeProgress)
             {
-                int iCurrentValue = System.Math.Max(m_iExpectedMaximum, m_iMaximum);
+                int iMaximumValue = System.Math.Max(m_iExpectedMaximum, m_iMaximum);
 
-                if (ultraProgressBar.Maximum != iCurrentValue)
+                if (ultraProgressBar.Maximum != iMaximumValue)
                 {
-                    ultraProgressBar.Maximum = iCurrentValue;
+                    ultraProgressBar.Maximum = iMaximumValue;
                 }
             }
         }
