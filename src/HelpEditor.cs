@@ -537,7 +537,7 @@ namespace Vision.Forms
     private void SearchXmlForMainNodes() 
     {
       // Obtiene el módulo requerido
-      prvXmlModules = prvXmlHelp.SelectSingleNode("//"+MODULES);
+      prvXmlModules = prvXmlHelp.SelectSingleNode(SLASHS + MODULES);
 
       if (prvXmlModules != null)
       {
@@ -605,7 +605,7 @@ namespace Vision.Forms
 
         // The separator is added only below a named ancestor, so children of the form itself have
         // no leading "_".
-        strName += "_";
+        strName += UNDERS;
       }
 
       foreach (Control item in ctrl.Controls) 
@@ -732,7 +732,7 @@ namespace Vision.Forms
         strNomTmp = strRoot + ctrl.Name;
         if (strNomTmp == strName) { return ctrl; }
 
-        strNomTmp += "_";
+        strNomTmp += UNDERS;
       }
 
       foreach (Control crtl in ctrl.Controls)

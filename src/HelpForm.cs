@@ -461,7 +461,7 @@ namespace Vision.Forms
 
 						for (int i = 0; i < sPares.Length; i++)
 						{
-							alItems.Add(sPares[i].ToString());
+							alItems.Add(sPares[i]);
 						}
 
 						// Set style in grid to mode button
@@ -473,12 +473,12 @@ namespace Vision.Forms
 							sPares = sPar.Split(caSepItems);
 
 							UltraGridBand oBand = grd.DisplayLayout.Bands[0];
-							UltraGridColumn oColums = oBand.Columns[Convert.ToInt32(sPares[0].ToString())];
+							UltraGridColumn oColums = oBand.Columns[Convert.ToInt32(sPares[0])];
 
 							// Show image
 							oColums.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.EditButton;
 							oColums.CellButtonAppearance.Image = resources.GetObject("Language.png");
-							oColums.Tag = sPares[1].ToString() + "|" + sPares[2].ToString();
+							oColums.Tag = sPares[1] + "|" + sPares[2];
 						}
 					}
 				}

@@ -117,8 +117,7 @@ namespace Vision.Forms
 		public bool CanExtend(Object extendee)
 		{
 // PARA PODER EXTENDER LOS CONTROLES ORIGINALES A LOS ULTRA
-			Type sType = extendee.GetType();
-			string sTypeName = sType.Name.ToString();
+			string sTypeName = extendee.GetType().Name;
 
 			return	sTypeName == "TextBox" ||
 					sTypeName == "UltraTextEditor" ||
@@ -290,30 +289,30 @@ namespace Vision.Forms
             string sVal = (ctrl.Text != null) ? ctrl.Text : string.Empty;
             Type tType = ArrayObj[(int)oProp.ValDataType];
 
-            switch ((int)oProp.ValDataType)
+            switch (oProp.ValDataType)
             {
                 
-                case 0:
+                case DataTypeConstants.StringType:
                     sType = CResources.GetResourceStringFromAssembly("TextBoxValidatorTypeString", "Vision.Forms.Resources.TxtRsrc", System.Reflection.Assembly.GetExecutingAssembly(), true);
                     break;
-                case 1:
-                case 2:
-                case 3:
-                case 4:
+                case DataTypeConstants.ByteType:
+                case DataTypeConstants.Int16Type:
+                case DataTypeConstants.Int32Type:
+                case DataTypeConstants.Int64Type:
                     sType = CResources.GetResourceStringFromAssembly("TextBoxValidatorTypeNumber", "Vision.Forms.Resources.TxtRsrc", System.Reflection.Assembly.GetExecutingAssembly(), true);
                     break;
-                case 5:
-                case 6:
-                case 7:
+                case DataTypeConstants.SingleType:
+                case DataTypeConstants.DoubleType:
+                case DataTypeConstants.DecimalType:
                     sType = CResources.GetResourceStringFromAssembly("TextBoxValidatorTypeDecimalNumber", "Vision.Forms.Resources.TxtRsrc", System.Reflection.Assembly.GetExecutingAssembly(), true);
                     break;
-                case 8:
+                case DataTypeConstants.DateTimeType:
                     sType = CResources.GetResourceStringFromAssembly("TextBoxValidatorTypeDatetime", "Vision.Forms.Resources.TxtRsrc", System.Reflection.Assembly.GetExecutingAssembly(), true);
                     break;
-                case 9:
+                case DataTypeConstants.NameType:
                     sType = CResources.GetResourceStringFromAssembly("TextBoxValidatorTypeName", "Vision.Forms.Resources.TxtRsrc", System.Reflection.Assembly.GetExecutingAssembly(), true);
                     break;
-                case 10:
+                case DataTypeConstants.MoneyType:
                     sType = CResources.GetResourceStringFromAssembly("TextBoxValidatorTypeMoney", "Vision.Forms.Resources.TxtRsrc", System.Reflection.Assembly.GetExecutingAssembly(), true);
                     break;
                 default:

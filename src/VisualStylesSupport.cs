@@ -592,9 +592,7 @@ namespace Vision.Forms
 			// The stream is created writable over the decoded array, so the array is used in place
 			// rather than copied.
 			MemoryStream oStream = new MemoryStream(abStream, true);
-			Bitmap oBitmap = new Bitmap(oStream);
-		
-			return oBitmap;
+			return new Bitmap(oStream);
 		}
 
 		#endregion

@@ -389,9 +389,9 @@ namespace Vision.Forms.ProgressStatus
             {
                 pnlBackPanel.Style.Border = eBorderType.None;
                 pnlBackPanel.Style.BackColor1.Color = Color.Transparent;
-                pnlBackPanel.Style.BackColor1.Alpha = (byte)0;
+                pnlBackPanel.Style.BackColor1.Alpha = 0;
                 pnlBackPanel.Style.BackColor2.Color = Color.Transparent;
-                pnlBackPanel.Style.BackColor2.Alpha = (byte)0;
+                pnlBackPanel.Style.BackColor2.Alpha = 0;
             }
             else
             {

@@ -189,7 +189,7 @@ namespace Vision.Forms.Wizard.View
                 //Iniciar lista de abrir documentos
                 _controller.StartFinishViewer();
 
-                ((_controller.CurrentStepView as CtrlWizardPage) as CtrlWizardPage).EnabledClose = false;
+                (_controller.CurrentStepView as CtrlWizardPage).EnabledClose = false;
 
                 // If StartFinishViewer leaves CurrentStepView on the page already shown,
                 // SetCurrentPage does nothing and the wizard stays where it is.
@@ -758,7 +758,7 @@ namespace Vision.Forms.Wizard.View
             }
             set
             {
-                uiBackgroundImage.Image = (object)value;
+                uiBackgroundImage.Image = value;
             }
         }
 
